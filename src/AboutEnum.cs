@@ -1,0 +1,11 @@
+namespace changesize
+{
+    /// <summary>
+    /// The page FormAbout opens on.
+    /// </summary>
+    public enum AboutEnum
+    {
+        About,
+        Activation,
+    }
+}

@@ -1,0 +1,8 @@
+namespace changesize
+{
+    public enum HeightTypeEnum
+    {
+        Title,
+        Menu,
+    }
+}

@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using changesize.Properties;
+using Microsoft.Win32;
+
+namespace changesize.Tests
+{
+    /// <summary>
+    /// Puts the machine back to a first start, runs test bodies on a UI thread, and reaches into
+    /// Form1 and its dialogs as a user would.
+    /// </summary>
+    internal static class Machine
+    {
+        private static NONCLIENTMETRICS firstMetrics;
+        private static ICONMETRICS firstIconMetrics;
+        private static bool firstMetricsKept;
+
+        /// <summary>
+        /// A first start: the system fonts of the stand-in as they were when the tests began, no
+        /// registry key of the program, default settings (accepted unless told otherwise).
+        /// </summary>
+        public static void fresh(bool accepted = true)
+        {
+            if (!firstMetricsKept)
+            {
+                firstMetrics = ClassFontChange.getNONCLIENTMETRICS();
+                firstIconMetrics = ClassFontChange.getICONMETRICS();
+                firstMetricsKept = true;
+            }
+            ClassFontChange.setNONCLIENTMETRICS(firstMetrics);
+            ClassFontChange.setICONMETRICS(firstIconMetrics);
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\changesize", false);
+            Registry.CurrentUser.DeleteSubKeyTree(@"Control Panel", false);
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Microsoft\Windows\CurrentVersion\Run", false);
+            if (File.Exists(LangClass.customFilePath))
+            {
+                File.Delete(LangClass.customFilePath);
+            }
+            Settings.Default.Reset();
+            Settings.Default.accept = accepted;
+            Settings.Default.Save();
+            ClassFontChange.closeDone = false;
+            LangClass.languageChangedInit();
+        }
+
+        /// <summary>
+        /// Runs the body on its own STA thread, as the program's UI thread, and rethrows its
+        /// failure.
+        /// </summary>
+        public static void ui(Action body)
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    body();
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(TimeSpan.FromMinutes(2)))
+            {
+                throw new TimeoutException("The test's UI thread did not end.");
+            }
+            if (failure != null)
+            {
+                ExceptionDispatchInfo.Capture(failure).Throw();
+            }
+        }
+
+        /// <summary>
+        /// Starts Form1 as Program.Main does and lets Load and Shown run.
+        /// </summary>
+        public static Form1 start()
+        {
+            Form1 form = new Form1();
+            form.Show();
+            pump();
+            return form;
+        }
+
+        public static void close(Form1 form)
+        {
+            form.removeHotkey();
+            form.Close();
+            pump();
+        }
+
+        public static void pump()
+        {
+            for (int i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        public static T field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .GetValue(owner);
+        }
+
+        public static ToolStripMenuItem item(Form form, string name)
+        {
+            return field<ToolStripMenuItem>(form, name);
+        }
+
+        /// <summary>
+        /// Opens a menu's drop-down, so its DropDownOpening handler runs, and clicks the item.
+        /// </summary>
+        public static void click(Form form, string menuName, string itemName)
+        {
+            ToolStripMenuItem menu = item(form, menuName);
+            menu.ShowDropDown();
+            pump();
+            item(form, itemName).PerformClick();
+            menu.HideDropDown();
+            pump();
+        }
+
+        /// <summary>
+        /// The rows of Form1: track bar value and bold check of each.
+        /// </summary>
+        public static List<TrackBar> trackBars(Form1 form)
+        {
+            return all(form).OfType<TrackBar>().OrderBy(bar => (int)bar.Tag).ToList();
+        }
+
+        public static List<CheckBox> boldBoxes(Form1 form)
+        {
+            return all(form).OfType<CheckBox>().OrderBy(box => (int)box.Tag).ToList();
+        }
+
+        public static IEnumerable<Control> all(Control control)
+        {
+            yield return control;
+            foreach (Control child in control.Controls)
+            {
+                foreach (Control inner in all(child))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Acts on the next dialog that opens and matches, from a timer of this thread, which
+        /// keeps ticking inside the dialog's modal loop.
+        /// </summary>
+        public static void onDialog(Func<Form, bool> match, Action<Form> act)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && match(form));
+                if (dialog == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                timer.Dispose();
+                act(dialog);
+            };
+            timer.Start();
+        }
+
+        public static void onDialog<T>(Action<T> act) where T : Form
+        {
+            onDialog(form => form is T, form => act((T)form));
+        }
+
+        /// <summary>
+        /// Answers the next open or save file dialog with the path.
+        /// </summary>
+        public static void onFileDialog(string path)
+        {
+            onDialog(form => form.GetType().FullName.Contains("DialogForm"), dialog =>
+            {
+                all(dialog).OfType<ComboBox>()
+                    .First(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown)
+                    .Text = path;
+                dialog.AcceptButton.PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Clicks the named button of the next FormMessage and keeps its text.
+        /// </summary>
+        public static void onMessage(string buttonName, List<string> texts = null)
+        {
+            onDialog<FormMessage>(dialog =>
+            {
+                texts?.Add(field<Label>(dialog, "lbText").Text);
+                field<Button>(dialog, buttonName).PerformClick();
+            });
+        }
+    }
+}
