@@ -58,18 +58,38 @@ namespace changesize.Tests
             Exception failure = null;
             Thread thread = new Thread(() =>
             {
+                // A dialog that no test answers would block every later test: it is closed
+                // after a while, and the test fails with its text.
+                System.Windows.Forms.Timer watchdog = new System.Windows.Forms.Timer { Interval = 20000 };
+                watchdog.Tick += (sender, e) =>
+                {
+                    watchdog.Stop();
+                    failure = new TimeoutException("Left open: " + string.Join(", ", Application.OpenForms.Cast<Form>()
+                        .Select(form => form.Name + " " + string.Join(" ", all(form).OfType<Label>().Select(label => label.Text)))));
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList())
+                    {
+                        form.Close();
+                    }
+                };
+                watchdog.Start();
                 try
                 {
                     body();
                 }
                 catch (Exception ex)
                 {
-                    failure = ex;
+                    failure = failure ?? ex;
+                }
+                watchdog.Dispose();
+                // A failed test leaves no window behind for the next one.
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    form.Dispose();
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(2)))
+            if (!thread.Join(TimeSpan.FromMinutes(1)))
             {
                 throw new TimeoutException("The test's UI thread did not end.");
             }
@@ -131,6 +151,17 @@ namespace changesize.Tests
         }
 
         /// <summary>
+        /// Clicks an item of a context menu as a mouse click does: under Mono, PerformClick on a
+        /// ContextMenuStrip item raises its Click but not the strip's ItemClicked.
+        /// </summary>
+        public static void clickContext(ContextMenuStrip strip, ToolStripItem item)
+        {
+            typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(strip, new object[] { new ToolStripItemClickedEventArgs(item) });
+            pump();
+        }
+
+        /// <summary>
         /// The rows of Form1: track bar value and bold check of each.
         /// </summary>
         public static List<TrackBar> trackBars(Form1 form)
@@ -141,6 +172,35 @@ namespace changesize.Tests
         public static List<CheckBox> boldBoxes(Form1 form)
         {
             return all(form).OfType<CheckBox>().OrderBy(box => (int)box.Tag).ToList();
+        }
+
+        /// <summary>
+        /// A field of each row of Form1's panelStructArray: "Font", "Logfont", "PictureBox"...
+        /// </summary>
+        public static List<T> rows<T>(Form1 form, string rowField)
+        {
+            Array rowArray = field<Array>(form, "panelStructArray");
+            return rowArray.Cast<object>().Select(row => (T)row.GetType().GetField(rowField).GetValue(row)).ToList();
+        }
+
+        /// <summary>
+        /// The six system fonts of the stand-in, in row order.
+        /// </summary>
+        public static List<LOGFONT> systemFonts()
+        {
+            NONCLIENTMETRICS metrics = ClassFontChange.getNONCLIENTMETRICS();
+            return new List<LOGFONT>
+            {
+                metrics.lfCaptionFont, metrics.lfMenuFont, metrics.lfMessageFont, metrics.lfSMCaptionFont,
+                ClassFontChange.getICONMETRICS().lfFont, metrics.lfStatusFont
+            };
+        }
+
+        public static LOGFONT logfont(System.Drawing.Font font)
+        {
+            LOGFONT logFont = new LOGFONT();
+            font.ToLogFont(logFont);
+            return logFont;
         }
 
         public static IEnumerable<Control> all(Control control)
