@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -123,6 +124,67 @@ namespace changesize.Tests
             {
                 Application.DoEvents();
                 Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>
+        /// Starts the program's exe as a process of its own, as the README's start command does.
+        /// </summary>
+        public static Process program(params string[] arguments)
+        {
+            return Process.Start(new ProcessStartInfo("mono", "\"" + typeof(Form1).Assembly.Location + "\" " + string.Join(" ", arguments))
+            {
+                UseShellExecute = false
+            });
+        }
+
+        public static string xdotool(string arguments)
+        {
+            using (Process process = Process.Start(new ProcessStartInfo("xdotool", arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            }))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output.Trim();
+            }
+        }
+
+        /// <summary>
+        /// The visible windows titled with the product name; waits up to 20 seconds for one
+        /// that is not among the known ones.
+        /// </summary>
+        public static string newWindow(params string[] known)
+        {
+            string seen = null;
+            for (int i = 0; i < 100; i++)
+            {
+                Thread.Sleep(200);
+                // A window counts once it is still there a moment later: Mono recreates some.
+                string window = xdotool("search --onlyvisible --name ^changesize$").Split('\n').FirstOrDefault(id => id != "" && !known.Contains(id));
+                if (window != null && window == seen)
+                {
+                    return window;
+                }
+                seen = window;
+            }
+            throw new TimeoutException("No window of the program showed.");
+        }
+
+        /// <summary>
+        /// Sends the key to the window until the program ends: without a window manager the
+        /// focus takes a moment.
+        /// </summary>
+        public static void pressUntilExit(string window, string key, Process program)
+        {
+            for (int i = 0; i < 10 && !program.HasExited; i++)
+            {
+                xdotool("windowfocus --sync " + window);
+                Thread.Sleep(300);
+                xdotool("key " + key);
+                program.WaitForExit(1000);
             }
         }
 
