@@ -21,6 +21,7 @@ namespace changesize.Tests
         private static NONCLIENTMETRICS firstMetrics;
         private static ICONMETRICS firstIconMetrics;
         private static bool firstMetricsKept;
+        private static System.Drawing.Font firstDefaultFont;
 
         /// <summary>
         /// A first start: the system fonts of the stand-in as they were when the tests began, no
@@ -32,6 +33,7 @@ namespace changesize.Tests
             {
                 firstMetrics = ClassFontChange.getNONCLIENTMETRICS();
                 firstIconMetrics = ClassFontChange.getICONMETRICS();
+                firstDefaultFont = ClassFontChange.defaultFont;
                 firstMetricsKept = true;
             }
             ClassFontChange.setNONCLIENTMETRICS(firstMetrics);
@@ -47,6 +49,7 @@ namespace changesize.Tests
             Settings.Default.accept = accepted;
             Settings.Default.Save();
             ClassFontChange.closeDone = false;
+            ClassFontChange.defaultFont = firstDefaultFont;
             LangClass.languageChangedInit();
         }
 

@@ -16,7 +16,8 @@ namespace changesize.Tests
     {
         private static string tempFile(string extension)
         {
-            return Path.Combine(Path.GetTempPath(), "changesize-test" + extension);
+            // A new name each time: the save dialog would ask before replacing a file.
+            return Path.Combine(Path.GetTempPath(), "changesize-" + System.Guid.NewGuid() + extension);
         }
 
         [Fact]
