@@ -24,7 +24,7 @@ namespace changesize
             this.InitializeComponent();
             Text = Application.ProductName;
             Icon = Properties.Resources.iconmulti;
-            lbName.Text = Application.ProductName + space + LangClass.getTextFromDict("Version") + space +
+            lbName.Text = Application.ProductName + Form1.space + LangClass.getTextFromDict("Version") + Form1.space +
                           Application.ProductVersion;
             Theme.setFontSize(this);
             Theme.setForm(this);
@@ -35,8 +35,6 @@ namespace changesize
                 tabControl1.SelectedTab = tabActivation;
             }
         }
-
-        private const string space = " ";
 
         private void showLicence()
         {
