@@ -23,8 +23,6 @@ namespace changesize
 
         public static bool activated;
 
-        private const string programKeyName = @"Software\changesize";
-
         private const string trialStartName = "TrialStart";
 
         private const string trialStartFormat = "yyyy-MM-dd";
@@ -35,7 +33,7 @@ namespace changesize
             keyStruct.remainingDays = 0;
             try
             {
-                using (RegistryKey programKey = Registry.CurrentUser.CreateSubKey(programKeyName))
+                using (RegistryKey programKey = Registry.CurrentUser.CreateSubKey(ClassFontChange.programKeyName))
                 {
                     if (programKey.GetValue(trialStartName) == null)
                     {
