@@ -33,14 +33,6 @@ namespace changesize
             "en", "hu", "pt-BR", "ko", "es", "fr", "pl", "zh-CN", "de", "zh-TW", "cs", "ru", "nl", "it", "fa", "tr", "ro"
         };
 
-        /// <summary>
-        /// The flag images of Properties.Resources by language number.
-        /// </summary>
-        private static readonly string[] flagNames =
-        {
-            "en", "hu", "ptbr", "kr", "es", "fr", "pl", "zhcn", "de", "zhtw", "cs", "ru", "nl", "it", "fa", "tr", "ro"
-        };
-
         private static readonly string[] languageMenuNames =
         {
             "englishMenu", "hungarianMenu", "brazilianPortugueseMenu", "koreanMenu", "spanishMenu", "frenchMenu",
@@ -55,7 +47,7 @@ namespace changesize
         private static Dictionary<string, string> englishDict;
 
         /// <summary>
-        /// Gives each language item and customMenu its language number as Tag, and its flag.
+        /// Gives each language item and customMenu its language number as Tag.
         /// Items without a language, such as translateMenu, keep no Tag.
         /// </summary>
         public static void langMenuInit(ToolStripMenuItem languagesMenu)
@@ -66,12 +58,10 @@ namespace changesize
                 if (language >= 0)
                 {
                     item.Tag = language;
-                    item.Image = (System.Drawing.Image)Properties.Resources.ResourceManager.GetObject(flagNames[language]);
                 }
                 else if (item.Name == "customMenu")
                 {
                     item.Tag = customLanguage;
-                    item.Image = Properties.Resources.custom;
                 }
             }
         }

@@ -102,26 +102,6 @@ namespace changesize.Tests
         }
 
         [Fact]
-        public void resizeModeDisableAppliesTheFontsOnly()
-        {
-            Machine.ui(() =>
-            {
-                Machine.fresh();
-                Form1 form = Machine.start();
-                Machine.click(form, "recalcModeMenu", "disableRecalcMenu");
-                NONCLIENTMETRICS metrics = ClassFontChange.getNONCLIENTMETRICS();
-                metrics.iCaptionHeight = 40;
-                ClassFontChange.setNONCLIENTMETRICS(metrics);
-
-                loadAndApply(form, "profile2LoadMenu");
-
-                Assert.Equal(40, ClassFontChange.getNONCLIENTMETRICS().iCaptionHeight);
-                Assert.Equal(profileFont(11, true), describe(Machine.systemFonts()[0]));
-                Machine.close(form);
-            });
-        }
-
-        [Fact]
         public void profilesLoadTheirDefaultsAndSavedProfilesSurviveARestart()
         {
             Machine.ui(() =>

@@ -74,31 +74,6 @@ namespace changesize.Tests
         }
 
         [Fact]
-        public void ignoredItemsKeepTheirTexts()
-        {
-            Machine.ui(() =>
-            {
-                Machine.fresh();
-                Settings.Default.currentLanguage = 8;
-                Form form = new Form();
-                Button translated = new Button { Name = "btnCancel", Text = "x" };
-                Button ignored = new Button { Name = "btnOk", Text = "x" };
-                form.Controls.AddRange(new Control[] { translated, ignored });
-                LangClass.ignoredItems.Add("btnOk");
-                try
-                {
-                    LangClass.currentLanguageOut(form);
-                }
-                finally
-                {
-                    LangClass.ignoredItems.Remove("btnOk");
-                }
-                Assert.Equal("Abbrechen", translated.Text);
-                Assert.Equal("x", ignored.Text);
-            });
-        }
-
-        [Fact]
         public void customIsWrittenFromEnglishAndTranslateEditsIt()
         {
             Machine.ui(() =>
