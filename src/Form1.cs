@@ -569,8 +569,7 @@ namespace changesize
                                 roundSize = sizeMax;
                             }
                             Font font2 = new Font(name, roundSize, font.Style);
-                            // Each rebuilt row gets a new LOGFONT object, which ends any sharing
-                            // left by an earlier paste.
+                            // Each rebuilt row gets a new LOGFONT object.
                             LOGFONT LogFont = new LOGFONT();
                             font2.ToLogFont(LogFont);
                             panelStructArray[countRow].Font = font2;
@@ -1205,8 +1204,14 @@ namespace changesize
                     }
 
                     ToolStripDropDownButton tstrip = item as ToolStripDropDownButton;
-                    // The image is copied into a new Bitmap before it is recolored.
-                    tstrip.Image = ChangeToColor(new Bitmap(tstrip.Image), ForeColor);
+                    // The image is copied into a new Bitmap before it is recolored; the copy and the
+                    // replaced image are then disposed.
+                    Image oldImage = tstrip.Image;
+                    using (Bitmap bmp = new Bitmap(oldImage))
+                    {
+                        tstrip.Image = ChangeToColor(bmp, ForeColor);
+                    }
+                    oldImage.Dispose();
                 }
                 catch
                 {
@@ -1520,7 +1525,12 @@ namespace changesize
                 TopMost = !TopMost;
                 setTopIcon();
                 // The chosen pin image is then recolored to the current ForeColor in both themes.
-                toolStripTop.Image = ChangeToColor(new Bitmap(toolStripTop.Image), ForeColor);
+                Image oldImage = toolStripTop.Image;
+                using (Bitmap bmp = new Bitmap(oldImage))
+                {
+                    toolStripTop.Image = ChangeToColor(bmp, ForeColor);
+                }
+                oldImage.Dispose();
             }
             catch
             {
@@ -2508,7 +2518,7 @@ namespace changesize
             {
                 // The menu row (row 1) is the default copy source.
                 copyFont = panelStructArray[1].Font;
-                copyLogFont = panelStructArray[1].Logfont;
+                copyLogFont = panelStructArray[1].Logfont.Clone();
             }
         }
 
@@ -2561,14 +2571,13 @@ namespace changesize
                 if (e.ClickedItem == copyMenu)
                 {
                     copyFont = panelStructArray[index].Font;
-                    copyLogFont = panelStructArray[index].Logfont;
+                    copyLogFont = panelStructArray[index].Logfont.Clone();
                 }
                 else if (e.ClickedItem == pasteMenu)
                 {
-                    // Pasting assigns the copied row's Font and LOGFONT objects themselves, so
-                    // after a paste several rows can reference one LOGFONT.
+                    // Each paste gets its own LOGFONT, which a later change of the row fills in place.
                     panelStructArray[index].Font = copyFont;
-                    panelStructArray[index].Logfont = copyLogFont;
+                    panelStructArray[index].Logfont = copyLogFont.Clone();
                 }
                 // Paste, and any other item except Copy, redisplays with the baseline kept and
                 // enables Apply.
@@ -2636,9 +2645,9 @@ namespace changesize
                 {
                     for (int j = 0; j < this.panelStructArray.Count<PanelStruct>(); j++)
                     {
-                        // Every row gets the same Font and LOGFONT references as the copy source.
+                        // Every row gets the copied Font and its own copy of the copied LOGFONT.
                         this.panelStructArray[j].Font = this.copyFont;
-                        this.panelStructArray[j].Logfont = this.copyLogFont;
+                        this.panelStructArray[j].Logfont = this.copyLogFont.Clone();
                     }
                 }
                 else if (e.ClickedItem == this.allIncreaseMenu)

@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 namespace changesize
 {
     /// <summary>
-    /// The Windows LOGFONT. It is a class, so Font.ToLogFont fills it in place and the rows can
-    /// share one object.
+    /// The Windows LOGFONT. It is a class, so Font.ToLogFont fills it in place; copy and paste
+    /// hand on a Clone, so that no two rows share one object.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     public class LOGFONT
@@ -24,5 +24,10 @@ namespace changesize
         public byte lfPitchAndFamily;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
         public string lfFaceName = "";
+
+        public LOGFONT Clone()
+        {
+            return (LOGFONT)MemberwiseClone();
+        }
     }
 }

@@ -196,6 +196,8 @@ namespace changesize.Tests
                 rowMenu(form, Machine.trackBars(form)[5], "pasteMenu");
                 Assert.Equal(18, Machine.trackBars(form)[5].Value);
                 Assert.Equal(9, Machine.trackBars(form)[0].Value);
+                Machine.trackBars(form)[5].Value = 12;
+                Assert.NotEqual(describe(Machine.rows<LOGFONT>(form, "Logfont")[5]), describe(Machine.rows<LOGFONT>(form, "Logfont")[2]));
 
                 List<Label> labels = Machine.rows<Label>(form, "Label");
                 rowMenu(form, labels[0], "windowsMenu");
