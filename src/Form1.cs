@@ -16,7 +16,7 @@ namespace changesize
     public class Form1 : Form
     {
         [DllImport("user32.dll")]
-        public static extern bool RegisterHotKey(IntPtr hWnd, int id, int fsModifiers, int vlc);
+        public static extern bool RegisterHotKey(IntPtr hWnd, int id, int fsModifiers, int vk);
 
         [DllImport("user32.dll")]
         public static extern bool UnregisterHotKey(IntPtr hWnd, int id);
@@ -283,8 +283,8 @@ namespace changesize
                     // profiles 1 to 4 and 4 is the default profile. PerformClick does nothing on a
                     // disabled item, so enableProfileItems decides whether a hotkey has any
                     // effect.
-                    int num = m.WParam.ToInt32() - firstKeyId;
-                    switch (num)
+                    int slot = m.WParam.ToInt32() - firstKeyId;
+                    switch (slot)
                     {
                         case 0:
                             profile1CtxMenu.PerformClick();
@@ -568,12 +568,12 @@ namespace changesize
                             {
                                 roundSize = sizeMax;
                             }
-                            Font font2 = new Font(name, roundSize, font.Style);
+                            Font newFont = new Font(name, roundSize, font.Style);
                             // Each rebuilt row gets a new LOGFONT object.
-                            LOGFONT LogFont = new LOGFONT();
-                            font2.ToLogFont(LogFont);
-                            panelStructArray[countRow].Font = font2;
-                            panelStructArray[countRow].Logfont = LogFont;
+                            LOGFONT logFont = new LOGFONT();
+                            newFont.ToLogFont(logFont);
+                            panelStructArray[countRow].Font = newFont;
+                            panelStructArray[countRow].Logfont = logFont;
                         }
                     }
                     catch
@@ -1885,12 +1885,12 @@ namespace changesize
             {
                 saveMenu.HideDropDown();
                 // The save items carry ProfileEnum tags, which unbox to their 1-based int values.
-                int num = (int)e.ClickedItem.Tag;
+                int number = (int)e.ClickedItem.Tag;
                 // Reloading right after saving sends the fonts through profileToFont, so the name
                 // becomes the default family and the size is clamped. It also resets the baseline
                 // and marks this profile as the one being edited.
-                saveProfile(num);
-                loadProfile(num);
+                saveProfile(number);
+                loadProfile(number);
                 enableProfileItems();
             }
             catch (Exception ex)
@@ -2144,66 +2144,66 @@ namespace changesize
                 {
                     return;
                 }
-                ToolStripMenuItem[] array = new ToolStripMenuItem[]
+                ToolStripMenuItem[] profileItems = new ToolStripMenuItem[]
                 {
                     this.profile1CtxMenu,
                     this.profile2CtxMenu,
                     this.profile3CtxMenu,
                     this.profile4CtxMenu
                 };
-                Font[] array2 = new Font[this.rowCount];
+                Font[] systemFonts = new Font[this.rowCount];
                 NONCLIENTMETRICS nonclientmetrics = ClassFontChange.getNONCLIENTMETRICS();
                 ICONMETRICS iconmetrics = ClassFontChange.getICONMETRICS();
-                array2[0] = Font.FromLogFont(nonclientmetrics.lfCaptionFont);
-                array2[1] = Font.FromLogFont(nonclientmetrics.lfMenuFont);
-                array2[2] = Font.FromLogFont(nonclientmetrics.lfMessageFont);
-                array2[3] = Font.FromLogFont(nonclientmetrics.lfSMCaptionFont);
-                array2[4] = Font.FromLogFont(iconmetrics.lfFont);
-                array2[5] = Font.FromLogFont(nonclientmetrics.lfStatusFont);
-                bool flag = true;
-                for (int i = 0; i < 4; i++)
+                systemFonts[0] = Font.FromLogFont(nonclientmetrics.lfCaptionFont);
+                systemFonts[1] = Font.FromLogFont(nonclientmetrics.lfMenuFont);
+                systemFonts[2] = Font.FromLogFont(nonclientmetrics.lfMessageFont);
+                systemFonts[3] = Font.FromLogFont(nonclientmetrics.lfSMCaptionFont);
+                systemFonts[4] = Font.FromLogFont(iconmetrics.lfFont);
+                systemFonts[5] = Font.FromLogFont(nonclientmetrics.lfStatusFont);
+                bool matches = true;
+                for (int countProfile = 0; countProfile < 4; countProfile++)
                 {
-                    flag = true;
-                    for (int j = 0; j < this.rowCount; j++)
+                    matches = true;
+                    for (int countRow = 0; countRow < this.rowCount; countRow++)
                     {
-                        Font font = this.profileToFont(Form1.savedSettings.profiles[i * this.rowCount + j]);
-                        Font font2 = array2[j];
+                        Font font = this.profileToFont(Form1.savedSettings.profiles[countProfile * this.rowCount + countRow]);
+                        Font systemFont = systemFonts[countRow];
                         // A profile is highlighted when every row matches the live system font by
                         // rounded size and style. Family names are not compared, so 11.25 pt
                         // matches a stored 11.
-                        if (Math.Round((double)font.SizeInPoints) != Math.Round((double)font2.SizeInPoints) ||
-                            font.Style != font2.Style)
+                        if (Math.Round((double)font.SizeInPoints) != Math.Round((double)systemFont.SizeInPoints) ||
+                            font.Style != systemFont.Style)
                         {
-                            flag = false;
+                            matches = false;
                             break;
                         }
                     }
-                    if (flag)
+                    if (matches)
                     {
-                        array[i].BackgroundImage =
-                            ClassFontChange.menuBackImage(array[i], Color.Red);
+                        profileItems[countProfile].BackgroundImage =
+                            ClassFontChange.menuBackImage(profileItems[countProfile], Color.Red);
                     }
                     else
                     {
-                        array[i].BackgroundImage = null;
+                        profileItems[countProfile].BackgroundImage = null;
                     }
                 }
                 ClassFontChange.getBackupLogfonts();
-                flag = true;
+                matches = true;
                 Font defaultFont = ClassFontChange.defaultFont;
                 // Default is highlighted only when all six live fonts match the default font's
                 // rounded size and style.
-                for (int k = 0; k < this.rowCount; k++)
+                for (int countRow = 0; countRow < this.rowCount; countRow++)
                 {
-                    Font font3 = array2[k];
-                    if (Math.Round((double)defaultFont.SizeInPoints) != Math.Round((double)font3.SizeInPoints) ||
-                        defaultFont.Style != font3.Style)
+                    Font systemFont = systemFonts[countRow];
+                    if (Math.Round((double)defaultFont.SizeInPoints) != Math.Round((double)systemFont.SizeInPoints) ||
+                        defaultFont.Style != systemFont.Style)
                     {
-                        flag = false;
+                        matches = false;
                         break;
                     }
                 }
-                if (flag)
+                if (matches)
                 {
                     this.defaultCtxMenu.BackgroundImage =
                         ClassFontChange.menuBackImage(this.defaultCtxMenu, Color.Red);
@@ -2227,8 +2227,8 @@ namespace changesize
                 // loads and applies the profile at once.
                 if (e.ClickedItem.Tag != null)
                 {
-                    int num = (int)e.ClickedItem.Tag;
-                    this.loadProfile(num);
+                    int number = (int)e.ClickedItem.Tag;
+                    this.loadProfile(number);
                     this.applyCurrentFonts();
                 }
                 else if (e.ClickedItem == this.defaultCtxMenu)
@@ -2643,34 +2643,34 @@ namespace changesize
             {
                 if (e.ClickedItem == this.allPasteMenu)
                 {
-                    for (int j = 0; j < this.panelStructArray.Count<PanelStruct>(); j++)
+                    for (int countRow = 0; countRow < this.panelStructArray.Count<PanelStruct>(); countRow++)
                     {
                         // Every row gets the copied Font and its own copy of the copied LOGFONT.
-                        this.panelStructArray[j].Font = this.copyFont;
-                        this.panelStructArray[j].Logfont = this.copyLogFont.Clone();
+                        this.panelStructArray[countRow].Font = this.copyFont;
+                        this.panelStructArray[countRow].Logfont = this.copyLogFont.Clone();
                     }
                 }
                 else if (e.ClickedItem == this.allIncreaseMenu)
                 {
-                    for (int k = 0; k < this.panelStructArray.Count<PanelStruct>(); k++)
+                    for (int countRow = 0; countRow < this.panelStructArray.Count<PanelStruct>(); countRow++)
                     {
-                        Font font = this.panelStructArray[k].Font;
+                        Font font = this.panelStructArray[countRow].Font;
                         // Each row becomes round(size + 1), so 11.25 pt goes to 12 pt. There is no
                         // clamp here; the limit comes from enableIncreaseDecreaseMenus disabling
                         // this item.
-                        Font font2 = new Font(font.Name, (float)((int)Math.Round((double)(font.SizeInPoints + 1.0f))), font.Style);
-                        this.panelStructArray[k].Font = font2;
-                        font2.ToLogFont(this.panelStructArray[k].Logfont);
+                        Font newFont = new Font(font.Name, (float)((int)Math.Round((double)(font.SizeInPoints + 1.0f))), font.Style);
+                        this.panelStructArray[countRow].Font = newFont;
+                        newFont.ToLogFont(this.panelStructArray[countRow].Logfont);
                     }
                 }
                 else if (e.ClickedItem == this.allDecreaseMenu)
                 {
-                    for (int l = 0; l < this.panelStructArray.Count<PanelStruct>(); l++)
+                    for (int countRow = 0; countRow < this.panelStructArray.Count<PanelStruct>(); countRow++)
                     {
-                        Font font3 = this.panelStructArray[l].Font;
-                        Font font4 = new Font(font3.Name, (float)((int)Math.Round((double)(font3.SizeInPoints - 1.0f))), font3.Style);
-                        this.panelStructArray[l].Font = font4;
-                        font4.ToLogFont(this.panelStructArray[l].Logfont);
+                        Font font = this.panelStructArray[countRow].Font;
+                        Font newFont = new Font(font.Name, (float)((int)Math.Round((double)(font.SizeInPoints - 1.0f))), font.Style);
+                        this.panelStructArray[countRow].Font = newFont;
+                        newFont.ToLogFont(this.panelStructArray[countRow].Logfont);
                     }
                 }
                 else if (e.ClickedItem == this.allBoldNormalMenu)
@@ -2686,13 +2686,13 @@ namespace changesize
                     {
                         fontStyle = FontStyle.Bold;
                     }
-                    for (int m = 0; m < this.panelStructArray.Count<PanelStruct>(); m++)
+                    for (int countRow = 0; countRow < this.panelStructArray.Count<PanelStruct>(); countRow++)
                     {
-                        Font font5 = this.panelStructArray[m].Font;
+                        Font font = this.panelStructArray[countRow].Font;
                         // The sizes are rounded to whole points while the style changes.
-                        Font font6 = new Font(font5.Name, (float)((int)Math.Round((double)font5.SizeInPoints)), fontStyle);
-                        this.panelStructArray[m].Font = font6;
-                        font6.ToLogFont(this.panelStructArray[m].Logfont);
+                        Font newFont = new Font(font.Name, (float)((int)Math.Round((double)font.SizeInPoints)), fontStyle);
+                        this.panelStructArray[countRow].Font = newFont;
+                        newFont.ToLogFont(this.panelStructArray[countRow].Logfont);
                     }
                 }
                 this.showAllData(false);
@@ -2961,21 +2961,21 @@ namespace changesize
                 }
                 // hotkeyKey 0, and any value other than 1 or 2, uses the function key codes. Each
                 // array must hold at least keyNumber codes, one per profile slot.
-                int[] array = Form1.functionKeyCodes;
+                int[] keyCodes = Form1.functionKeyCodes;
                 if (Form1.savedSettings.hotkeyKey == 1)
                 {
-                    array = this.numberKeyCodes;
+                    keyCodes = this.numberKeyCodes;
                 }
                 else if (Form1.savedSettings.hotkeyKey == 2)
                 {
-                    array = this.numpadKeyCodes;
+                    keyCodes = this.numpadKeyCodes;
                 }
                 // Registers one hotkey per slot, with the id firstKeyId + slot. WndProc depends on
                 // this id layout to find the slot.
                 for (int countKey = 0; countKey < keyNumber; countKey++)
                 {
                     Form1.RegisterHotKey(Handle,
-                        firstKeyId + countKey, modifier, array[countKey]);
+                        firstKeyId + countKey, modifier, keyCodes[countKey]);
                 }
             }
             catch
@@ -2989,7 +2989,7 @@ namespace changesize
 
             try
             {
-                ToolStripMenuItem[] array = new ToolStripMenuItem[]
+                ToolStripMenuItem[] hotkeyItems = new ToolStripMenuItem[]
                 {
                     this.profile1CtxMenu,
                     this.profile2CtxMenu,
@@ -2997,7 +2997,7 @@ namespace changesize
                     this.profile4CtxMenu,
                     this.defaultCtxMenu
                 };
-                string[] array2 = new string[]
+                string[] modifierNames = new string[]
                 {
                     "AC",
                     "AS",
@@ -3006,38 +3006,38 @@ namespace changesize
                 };
                 // Indexed by hotkeyMod (0 to 3), in the same order as hotkeyModEnum and the
                 // modifier sums in addHotkey.
-                string text = array2[Form1.savedSettings.hotkeyMod];
-                string text2 = "";
+                string modifierName = modifierNames[Form1.savedSettings.hotkeyMod];
+                string keyPrefix = "";
                 // The prefix must follow the key choice in addHotkey: "F" for function keys, "Num"
                 // for the numeric pad, and nothing for the number row. For example, Shift +
                 // Control with the numeric pad shows "[CS + Num3]" on profile 3.
                 if (Form1.savedSettings.hotkeyKey == 0)
                 {
-                    text2 = "F";
+                    keyPrefix = "F";
                 }
                 else if (Form1.savedSettings.hotkeyKey == 2)
                 {
-                    text2 = "Num";
+                    keyPrefix = "Num";
                 }
-                for (int i = 0; i < array.Count<ToolStripMenuItem>(); i++)
+                for (int i = 0; i < hotkeyItems.Count<ToolStripMenuItem>(); i++)
                 {
                     if (Form1.savedSettings.enableHotkey)
                     {
-                        array[i].ShortcutKeyDisplayString =
+                        hotkeyItems[i].ShortcutKeyDisplayString =
                             string.Concat(
                                 new string[]
                                 {
                                     "[",
-                                    text,
+                                    modifierName,
                                     " + ",
-                                    text2,
+                                    keyPrefix,
                                     (i + 1).ToString(),
                                     "]"
                                 });
                     }
                     else
                     {
-                        array[i].ShortcutKeyDisplayString = null;
+                        hotkeyItems[i].ShortcutKeyDisplayString = null;
                     }
                 }
             }
