@@ -323,7 +323,7 @@ namespace changesize
         {
             // Started with the "autostart" argument, the form stays hidden and can be reached from
             // the tray icon.
-            if (Environment.GetCommandLineArgs().Count<string>() > 1 && Environment.GetCommandLineArgs()[1] == "autostart")
+            if (Environment.GetCommandLineArgs().Count() > 1 && Environment.GetCommandLineArgs()[1] == "autostart")
             {
                 Visible = false;
             }
@@ -2171,7 +2171,7 @@ namespace changesize
                         // A profile is highlighted when every row matches the live system font by
                         // rounded size and style. Family names are not compared, so 11.25 pt
                         // matches a stored 11.
-                        if (Math.Round((double)font.SizeInPoints) != Math.Round((double)systemFont.SizeInPoints) ||
+                        if (Math.Round(font.SizeInPoints) != Math.Round(systemFont.SizeInPoints) ||
                             font.Style != systemFont.Style)
                         {
                             matches = false;
@@ -2196,7 +2196,7 @@ namespace changesize
                 for (int countRow = 0; countRow < this.rowCount; countRow++)
                 {
                     Font systemFont = systemFonts[countRow];
-                    if (Math.Round((double)defaultFont.SizeInPoints) != Math.Round((double)systemFont.SizeInPoints) ||
+                    if (Math.Round(defaultFont.SizeInPoints) != Math.Round(systemFont.SizeInPoints) ||
                         defaultFont.Style != systemFont.Style)
                     {
                         matches = false;
@@ -2531,7 +2531,6 @@ namespace changesize
                 itemNameMenu.Visible = (ctxEditMenuStrip.SourceControl is Label);
                 // Every control that opens this menu carries its row index as its Tag.
                 int index = (int)ctxEditMenuStrip.SourceControl.Tag;
-                PanelStruct panelStruct = panelStructArray[index];
                 copyMenu.Text = LangClass.getTextFromDict("Copy") + menuTextSeparator +
                                 panelStructArray[index].Label.Text;
                 pasteMenu.Text = LangClass.getTextFromDict("Paste") + getPasteText(copyFont);
@@ -2554,7 +2553,7 @@ namespace changesize
                 }
 
                 // For example, a 12.4 pt bold font gives " - 12pt Bold".
-                pasteText += ((int)(Math.Round(font.SizeInPoints))) + "pt " + fontStyle;
+                pasteText += (int)Math.Round(font.SizeInPoints) + "pt " + fontStyle;
                 return pasteText;
             }
             catch
@@ -2643,7 +2642,7 @@ namespace changesize
             {
                 if (e.ClickedItem == this.allPasteMenu)
                 {
-                    for (int countRow = 0; countRow < this.panelStructArray.Count<PanelStruct>(); countRow++)
+                    for (int countRow = 0; countRow < this.panelStructArray.Count(); countRow++)
                     {
                         // Every row gets the copied Font and its own copy of the copied LOGFONT.
                         this.panelStructArray[countRow].Font = this.copyFont;
@@ -2652,23 +2651,23 @@ namespace changesize
                 }
                 else if (e.ClickedItem == this.allIncreaseMenu)
                 {
-                    for (int countRow = 0; countRow < this.panelStructArray.Count<PanelStruct>(); countRow++)
+                    for (int countRow = 0; countRow < this.panelStructArray.Count(); countRow++)
                     {
                         Font font = this.panelStructArray[countRow].Font;
                         // Each row becomes round(size + 1), so 11.25 pt goes to 12 pt. There is no
                         // clamp here; the limit comes from enableIncreaseDecreaseMenus disabling
                         // this item.
-                        Font newFont = new Font(font.Name, (float)((int)Math.Round((double)(font.SizeInPoints + 1.0f))), font.Style);
+                        Font newFont = new Font(font.Name, (int)Math.Round(font.SizeInPoints + 1.0f), font.Style);
                         this.panelStructArray[countRow].Font = newFont;
                         newFont.ToLogFont(this.panelStructArray[countRow].Logfont);
                     }
                 }
                 else if (e.ClickedItem == this.allDecreaseMenu)
                 {
-                    for (int countRow = 0; countRow < this.panelStructArray.Count<PanelStruct>(); countRow++)
+                    for (int countRow = 0; countRow < this.panelStructArray.Count(); countRow++)
                     {
                         Font font = this.panelStructArray[countRow].Font;
-                        Font newFont = new Font(font.Name, (float)((int)Math.Round((double)(font.SizeInPoints - 1.0f))), font.Style);
+                        Font newFont = new Font(font.Name, (int)Math.Round(font.SizeInPoints - 1.0f), font.Style);
                         this.panelStructArray[countRow].Font = newFont;
                         newFont.ToLogFont(this.panelStructArray[countRow].Logfont);
                     }
@@ -2686,11 +2685,11 @@ namespace changesize
                     {
                         fontStyle = FontStyle.Bold;
                     }
-                    for (int countRow = 0; countRow < this.panelStructArray.Count<PanelStruct>(); countRow++)
+                    for (int countRow = 0; countRow < this.panelStructArray.Count(); countRow++)
                     {
                         Font font = this.panelStructArray[countRow].Font;
                         // The sizes are rounded to whole points while the style changes.
-                        Font newFont = new Font(font.Name, (float)((int)Math.Round((double)font.SizeInPoints)), fontStyle);
+                        Font newFont = new Font(font.Name, (int)Math.Round(font.SizeInPoints), fontStyle);
                         this.panelStructArray[countRow].Font = newFont;
                         newFont.ToLogFont(this.panelStructArray[countRow].Logfont);
                     }
@@ -2721,11 +2720,11 @@ namespace changesize
                 // Windows parks minimized windows at large negative coordinates. Sizes recorded at
                 // such positions, or while the window is hidden or not in the normal state, are
                 // not saved.
-                if ((int)base.Location.X < -12345)
+                if (base.Location.X < -12345)
                 {
                     return;
                 }
-                if ((int)base.Location.Y < -12345)
+                if (base.Location.Y < -12345)
                 {
                     return;
                 }
@@ -3019,21 +3018,11 @@ namespace changesize
                 {
                     keyPrefix = "Num";
                 }
-                for (int i = 0; i < hotkeyItems.Count<ToolStripMenuItem>(); i++)
+                for (int i = 0; i < hotkeyItems.Count(); i++)
                 {
                     if (Form1.savedSettings.enableHotkey)
                     {
-                        hotkeyItems[i].ShortcutKeyDisplayString =
-                            string.Concat(
-                                new string[]
-                                {
-                                    "[",
-                                    modifierName,
-                                    " + ",
-                                    keyPrefix,
-                                    (i + 1).ToString(),
-                                    "]"
-                                });
+                        hotkeyItems[i].ShortcutKeyDisplayString = "[" + modifierName + " + " + keyPrefix + (i + 1) + "]";
                     }
                     else
                     {
