@@ -286,19 +286,19 @@ namespace changesize
                     int slot = m.WParam.ToInt32() - firstKeyId;
                     switch (slot)
                     {
-                        case 0:
+                        case (int)hotkeyProfileEnum.Profile1:
                             profile1CtxMenu.PerformClick();
                             break;
-                        case 1:
+                        case (int)hotkeyProfileEnum.Profile2:
                             profile2CtxMenu.PerformClick();
                             break;
-                        case 2:
+                        case (int)hotkeyProfileEnum.Profile3:
                             profile3CtxMenu.PerformClick();
                             break;
-                        case 3:
+                        case (int)hotkeyProfileEnum.Profile4:
                             profile4CtxMenu.PerformClick();
                             break;
-                        case 4:
+                        case (int)hotkeyProfileEnum.ProfileDefault:
                             defaultCtxMenu.PerformClick();
                             break;
                     }
@@ -323,7 +323,7 @@ namespace changesize
         {
             // Started with the "autostart" argument, the form stays hidden and can be reached from
             // the tray icon.
-            if (Environment.GetCommandLineArgs().Count() > 1 && Environment.GetCommandLineArgs()[1] == "autostart")
+            if (Environment.GetCommandLineArgs().Count() > 1 && Environment.GetCommandLineArgs()[1] == autostartText)
             {
                 Visible = false;
             }
@@ -1955,7 +1955,7 @@ namespace changesize
             // With recalcMode 0, the window rectangles are recorded before the change, the fonts
             // are applied with the backed-up sizes, and the rectangles are then restored. Other
             // modes apply the fonts only.
-            if (savedSettings.recalcMode == 0)
+            if (savedSettings.recalcMode == (int)RecalcEnum.Enable)
             {
                 Dictionary<IntPtr, Rectangle> rectDic = ClassFontChange.buildRectDict();
                 ClassFontChange.applyLogfontList(logfontList, ClassFontChange.getBackupSizes(true));
@@ -2941,31 +2941,31 @@ namespace changesize
                 // ShiftAlt (1) adds MOD_ALT + MOD_SHIFT = 5, ShiftControl (2) adds 6,
                 // AltControlShift (3) adds 7, and any other value falls back to Alt + Control = 3.
                 // For example, hotkeyMod 2 gives 16390.
-                int modifier = 16384;
-                if (Form1.savedSettings.hotkeyMod == 1)
+                int modifier = MOD_NOREPEAT;
+                if (Form1.savedSettings.hotkeyMod == (int)hotkeyModEnum.ShiftAlt)
                 {
-                    modifier += 5;
+                    modifier += MOD_ALT + MOD_SHIFT;
                 }
-                else if (Form1.savedSettings.hotkeyMod == 2)
+                else if (Form1.savedSettings.hotkeyMod == (int)hotkeyModEnum.ShiftControl)
                 {
-                    modifier += 6;
+                    modifier += MOD_CONTROL + MOD_SHIFT;
                 }
-                else if (Form1.savedSettings.hotkeyMod == 3)
+                else if (Form1.savedSettings.hotkeyMod == (int)hotkeyModEnum.AltControlShift)
                 {
-                    modifier += 7;
+                    modifier += MOD_ALT + MOD_CONTROL + MOD_SHIFT;
                 }
                 else
                 {
-                    modifier += 3;
+                    modifier += MOD_ALT + MOD_CONTROL;
                 }
                 // hotkeyKey 0, and any value other than 1 or 2, uses the function key codes. Each
                 // array must hold at least keyNumber codes, one per profile slot.
                 int[] keyCodes = Form1.functionKeyCodes;
-                if (Form1.savedSettings.hotkeyKey == 1)
+                if (Form1.savedSettings.hotkeyKey == (int)hotkeyKeyEnum.Normal16)
                 {
                     keyCodes = this.numberKeyCodes;
                 }
-                else if (Form1.savedSettings.hotkeyKey == 2)
+                else if (Form1.savedSettings.hotkeyKey == (int)hotkeyKeyEnum.Num16)
                 {
                     keyCodes = this.numpadKeyCodes;
                 }
@@ -3010,11 +3010,11 @@ namespace changesize
                 // The prefix must follow the key choice in addHotkey: "F" for function keys, "Num"
                 // for the numeric pad, and nothing for the number row. For example, Shift +
                 // Control with the numeric pad shows "[CS + Num3]" on profile 3.
-                if (Form1.savedSettings.hotkeyKey == 0)
+                if (Form1.savedSettings.hotkeyKey == (int)hotkeyKeyEnum.F1F6)
                 {
                     keyPrefix = "F";
                 }
-                else if (Form1.savedSettings.hotkeyKey == 2)
+                else if (Form1.savedSettings.hotkeyKey == (int)hotkeyKeyEnum.Num16)
                 {
                     keyPrefix = "Num";
                 }
@@ -4262,7 +4262,7 @@ namespace changesize
 
         /// <summary>
         /// 0 uses the function keys, 1 the number row and 2 the numeric pad. addHotkey and
-        /// hotkeyCodesOut test these numbers directly.
+        /// hotkeyCodesOut compare the saved hotkeyKey with these values.
         /// </summary>
         private enum hotkeyKeyEnum
         {
