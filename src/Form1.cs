@@ -1868,9 +1868,9 @@ namespace changesize
                 }
                 else
                 {
-                    foreach (object item in saveMenu.DropDownItems)
+                    foreach (ToolStripItem item in saveMenu.DropDownItems)
                     {
-                        ((ToolStripItem)item).BackgroundImage = null;
+                        item.BackgroundImage = null;
                     }
                 }
             }
