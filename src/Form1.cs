@@ -3063,6 +3063,9 @@ namespace changesize
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
+                // Mono's NotifyIcon does not join the container; left to its finalizer, it waits
+                // after Main for an X event that no longer comes and the process never ends.
+                this.notifyIcon1.Dispose();
             }
 
             base.Dispose(disposing);
